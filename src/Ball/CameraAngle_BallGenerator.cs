@@ -1,0 +1,117 @@
+using UnityEngine;
+
+public class CameraAngle_BallGenerator : MonoBehaviour {
+	
+	public GameObject stage;
+	public GameObject ballPrefab;
+	private Ray ray;
+	private RaycastHit hit;
+	
+	float pspeed=100;
+	
+	float sy;
+	float dy;
+	float ty;
+	
+	float cspeed=400;
+	float radius=-40;
+	
+	float sc;
+	float dc;
+	float tc;
+	
+	float tBx;
+	float tEx;
+	
+	float tBy;
+	float tEy;
+	
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		if(Input.GetMouseButtonDown(0)){
+			sy=Input.mousePosition.y+transform.position.y*pspeed;
+			
+			sc=Input.mousePosition.x+tc;
+		}
+		
+		if(Input.GetMouseButton(0)){
+			dy=Input.mousePosition.y;
+			
+			dc=Input.mousePosition.x;
+			
+			ty=sy-dy;
+			
+			tc=sc-dc;
+			
+			float fY=ty/pspeed;
+			Vector3 vPosition =transform.position;  // 現在値を取ってくる
+			vPosition.y = fY;		// 変更したい値を現在値の後に変える
+			transform.position = vPosition;	// 現在値を代入する
+			
+			
+			float fHz = Mathf.Cos(tc/cspeed)*radius;
+			Vector3 vPosition2 =transform.position;  // 現在値を取ってくる
+			vPosition2.x = fHz;		// 変更したい値を現在値の後に変える
+			transform.position = vPosition2;	// 現在値を代入する
+			
+			float fHx = Mathf.Sin(tc/cspeed)*radius;
+			Vector3 vPosition3 =transform.position;  // 現在値を取ってくる
+			vPosition3.z = fHx;		// 変更したい値を現在値の後に変える
+			transform.position = vPosition3;	// 現在値を代入する
+			
+			float angle=Mathf.Atan2(transform.position.z,transform.position.x)*180/3.1415927f;
+			
+			float fAngle=-(angle+90);
+			Vector3 vEulerAngles = transform.eulerAngles;	// 現在値を取ってくる
+			vEulerAngles.y = fAngle;	// 変更したい値を現在値の後に変える
+			transform.eulerAngles = vEulerAngles;	// 現在値を代入する
+		}
+		
+		if(Input.touchCount > 0){
+			Touch t0 = Input.touches[0];
+			
+			ray = Camera.mainCamera.ScreenPointToRay(Input.touches[0].position);		// Rayを生成
+			// タッチのフェイズに応じて返り値が変わる。
+			switch (Input.touches[0].phase){
+				// タッチ開始時
+			case TouchPhase.Began:
+				tBx=Input.touches[0].position.x;
+				tBy=Input.touches[0].position.y;
+				break;
+				
+				// 指が画面に振れたままスライドした
+			case TouchPhase.Moved:
+				break;
+				
+				// 指が画面から離れた
+			case TouchPhase.Ended:
+				tEx=Input.touches[0].position.x;
+				tEy=Input.touches[0].position.y;
+				break;
+			}
+			
+			float a=tBx-tEx;
+			float b=tBy-tEy;
+
+			if(a>=-50 && a<=50 && b>=-50 && b<=50){
+				if(t0.phase==TouchPhase.Ended){
+					if(Physics.Raycast(ray.origin, ray.direction, out hit, Mathf.Infinity)){	// rayがguvの上を通っているかを判定
+						if(hit.collider.tag == "Body"){
+							GameObject _stageEvent = (GameObject)Instantiate(ballPrefab);
+							_stageEvent.transform.parent = stage.transform;
+							_stageEvent.transform.position=hit.point;
+							audio.Play();
+						}
+					}
+				}
+			}
+		}
+	}
+}

@@ -16,8 +16,8 @@ void Step(string what, Action act, Func<string> changed) {
 }
 
 Step("start", () => { }, () => $"menu shown {menu.activeSelf}, time scale {Time.timeScale}, {Y("Elevator")}");
-Step("tap the body", () => stage.Tap("Body"), () => $"balls at {Balls()}, bouncing on the JumpPad");
-Step("tap beside the pad", () => stage.Tap(new Vector2(440, 145)), () => $"balls at {Balls()} (the one beside the pad fell into the catcher)");
+Step("tap the body", () => stage.Tap("Body"), () => $"balls at {Balls()}, velocity {Engine.scene.First(g => g.tag == "Ball").rigidbody.velocity}");
+Step("tap beside the pad", () => stage.Tap(new Vector2(440, 145)), () => $"{Engine.scene.Count(g => g.tag == "Ball")} of the 2 balls left, at {Balls()}");
 Step("tap GravityReverseBtn", () => stage.Tap("GravityReverseBtn"),
 	() => $"gravity {Physics.gravity}, body {GameObject.Find("Body").GetComponent<Renderer>().material.color}, background {stage.camera.backgroundColor}");
 Step("tap AlphaBtn", () => stage.Tap("AlphaBtn"), () => $"body {GameObject.Find("Body").GetComponent<Renderer>().material.color}");

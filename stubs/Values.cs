@@ -76,6 +76,7 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		public const float Infinity = float.PositiveInfinity;
+		public const float PI = (float)Math.PI;
 		public static float Cos(float f) => (float)Math.Cos(f);
 		public static float Sin(float f) => (float)Math.Sin(f);
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);

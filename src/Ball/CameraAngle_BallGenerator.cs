@@ -66,7 +66,7 @@ public class CameraAngle_BallGenerator : MonoBehaviour {
 			vPosition3.z = fHx;		// 変更したい値を現在値の後に変える
 			transform.position = vPosition3;	// 現在値を代入する
 			
-			float angle=Mathf.Atan2(transform.position.z,transform.position.x)*180/3.1415927f;
+			float angle=Mathf.Atan2(transform.position.z,transform.position.x)*180/Mathf.PI;
 			
 			float fAngle=-(angle+90);
 			Vector3 vEulerAngles = transform.eulerAngles;	// 現在値を取ってくる

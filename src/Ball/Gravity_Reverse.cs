@@ -51,64 +51,52 @@ public class Gravity_Reverse : MonoBehaviour {
 								iTween.ColorTo(body,iTween.Hash("r",0f,"g",0.46274f,"b",0.76862f,"a",1,"time",0.5f,"easetype",iTween.EaseType.linear));
 							}
 							//ボールの色
-							float r1=1f;
 							Color colorR1=ballMaterial.color;
-							colorR1.r=r1;
+							colorR1.r=1f;
 							ballMaterial.color=colorR1;
 							
-							float g1=0.8196f;
 							Color colorG1=ballMaterial.color;
-							colorG1.g=g1;
+							colorG1.g=0.8196f;
 							ballMaterial.color=colorG1;
 							
-							float b1=0;
 							Color colorB1=ballMaterial.color;
-							colorB1.b=b1;
+							colorB1.b=0;
 							ballMaterial.color=colorB1;
 							//パーツの色
-							float r2=1f;
 							Color colorR2=partsMaterial.color;
-							colorR2.r=r2;
+							colorR2.r=1f;
 							partsMaterial.color=colorR2;
 							
-							float g2=0;
 							Color colorG2=partsMaterial.color;
-							colorG2.g=g2;
+							colorG2.g=0;
 							partsMaterial.color=colorG2;
 
-							float b2=0;
 							Color colorB2=partsMaterial.color;
-							colorB2.b=b2;
+							colorB2.b=0;
 							partsMaterial.color=colorB2;
 							//ボタンの色
-							float r3=0.2549f;
 							Color colorR3=btnMaterial.color;
-							colorR3.r=r3;
+							colorR3.r=0.2549f;
 							btnMaterial.color=colorR3;
 							
-							float g3=0.79215f;
 							Color colorG3=btnMaterial.color;
-							colorG3.g=g3;
+							colorG3.g=0.79215f;
 							btnMaterial.color=colorG3;
 							
-							float b3=0.10588f;
 							Color colorB3=btnMaterial.color;
-							colorB3.b=b3;
+							colorB3.b=0.10588f;
 							btnMaterial.color=colorB3;
 							//メインカメラの色
-							int r4=0;
 							Color colorR4=myCamera.backgroundColor;
-							colorR4.r=r4;
+							colorR4.r=0;
 							myCamera.backgroundColor=colorR4;
 							
-							int g4=0;
 							Color colorG4=myCamera.backgroundColor;
-							colorG4.g=g4;
+							colorG4.g=0;
 							myCamera.backgroundColor=colorG4;
 							
-							int b4=0;
 							Color colorB4=myCamera.backgroundColor;
-							colorB4.b=b4;
+							colorB4.b=0;
 							myCamera.backgroundColor=colorB4;
 						}else{
 							//重力変更
@@ -120,64 +108,52 @@ public class Gravity_Reverse : MonoBehaviour {
 								iTween.ColorTo(body,iTween.Hash("r",1f,"g",0.8196f,"b",0f,"a",1,"time",0.5f,"easetype",iTween.EaseType.linear));
 							}
 							//ボールの色
-							float r5=0.2549f;
 							Color colorR5=ballMaterial.color;
-							colorR5.r=r5;
+							colorR5.r=0.2549f;
 							ballMaterial.color=colorR5;
 							
-							float g5=0.79215f;
 							Color colorG5=ballMaterial.color;
-							colorG5.g=g5;
+							colorG5.g=0.79215f;
 							ballMaterial.color=colorG5;
 							
-							float b5=0.10588f;
 							Color colorB5=ballMaterial.color;
-							colorB5.b=b5;
+							colorB5.b=0.10588f;
 							ballMaterial.color=colorB5;
 							//パーツの色
-							float r6=0;
 							Color colorR6=partsMaterial.color;
-							colorR6.r=r6;
+							colorR6.r=0;
 							partsMaterial.color=colorR6;
 							
-							float g6=0.46274f;
 							Color colorG6=partsMaterial.color;
-							colorG6.g=g6;
+							colorG6.g=0.46274f;
 							partsMaterial.color=colorG6;
 							
-							float b6=0.76862f;
 							Color colorB6=partsMaterial.color;
-							colorB6.b=b6;
+							colorB6.b=0.76862f;
 							partsMaterial.color=colorB6;
 							//ボタンの色
-							float r7=1f;
 							Color colorR7=btnMaterial.color;
-							colorR7.r=r7;
+							colorR7.r=1f;
 							btnMaterial.color=colorR7;
 							
-							float g7=0;
 							Color colorG7=btnMaterial.color;
-							colorG7.g=g7;
+							colorG7.g=0;
 							btnMaterial.color=colorG7;
 							
-							float b7=0;
 							Color colorB7=btnMaterial.color;
-							colorB7.b=b7;
+							colorB7.b=0;
 							btnMaterial.color=colorB7;
 							//メインカメラの色
-							int r8=1;
 							Color colorR8=myCamera.backgroundColor;
-							colorR8.r=r8;
+							colorR8.r=1;
 							myCamera.backgroundColor=colorR8;
 							
-							int g8=1;
 							Color colorG8=myCamera.backgroundColor;
-							colorG8.g=g8;
+							colorG8.g=1;
 							myCamera.backgroundColor=colorG8;
 							
-							int b8=1;
 							Color colorB8=myCamera.backgroundColor;
-							colorB8.b=b8;
+							colorB8.b=1;
 							myCamera.backgroundColor=colorB8;
 						}
 					}

@@ -17,8 +17,6 @@ public GameObject Menu = null;
 	
 	void OnGUI(){
 		GUI.skin = customSkin;
-		int w = Screen.width;
-		int h = Screen.height;
 
 		Rect button = new Rect(10,10,45,45);
 		GUIUtility.RotateAroundPivot(90,button.center);

@@ -24,15 +24,13 @@ public class BgJump : MonoBehaviour {
 						
 						if(hit.collider.tag == "Bg"){
 							//位置変更
-							int fYp=-24;	//画面外に移動
 							Vector3 vPosition = this.gameObject.transform.position;	// 現在値を取ってくる
-							vPosition.y = fYp;
+							vPosition.y = -24;	//画面外に移動
 							this.gameObject.transform.position = vPosition;
 							//角度変更
-							int fYr=10;
 							
 							Vector3 vEulerAngles = this.gameObject.transform.eulerAngles;	// 現在値を取ってくる
-							vEulerAngles.x = fYr;
+							vEulerAngles.x = 10;
 							this.gameObject.transform.eulerAngles = vEulerAngles;	/// 現在値を代入する
 							//iTween
 							iTween.MoveTo(this.gameObject,iTween.Hash("y",-20,"time",0.4f,"easetype",iTween.EaseType.easeOutElastic));

@@ -27,9 +27,8 @@ public class BodyFadaInOut : MonoBehaviour
 					
 					if (hit.collider.tag == "AlphaBtn") {
 						//位置変更
-						int fY = 48;	//画面外に移動
 						Vector3 vPosition = this.gameObject.transform.position;	// 現在値を取ってくる
-						vPosition.y = fY;
+						vPosition.y = 48;	//画面外に移動
 						this.gameObject.transform.position = vPosition;
 						
 						iTween.MoveTo (this.gameObject, iTween.Hash ("y", 40, "time", 0.5f, "easetype", iTween.EaseType.easeOutElastic));

@@ -50,27 +50,23 @@ public class CameraAngle_BallGenerator : MonoBehaviour {
 			
 			tc=sc-dc;
 			
-			float fY=ty/pspeed;
 			Vector3 vPosition =transform.position;  // 現在値を取ってくる
-			vPosition.y = fY;		// 変更したい値を現在値の後に変える
+			vPosition.y = ty/pspeed;		// 変更したい値を現在値の後に変える
 			transform.position = vPosition;	// 現在値を代入する
 			
 			
-			float fHz = Mathf.Cos(tc/cspeed)*radius;
 			Vector3 vPosition2 =transform.position;  // 現在値を取ってくる
-			vPosition2.x = fHz;		// 変更したい値を現在値の後に変える
+			vPosition2.x = Mathf.Cos(tc/cspeed)*radius;		// 変更したい値を現在値の後に変える
 			transform.position = vPosition2;	// 現在値を代入する
 			
-			float fHx = Mathf.Sin(tc/cspeed)*radius;
 			Vector3 vPosition3 =transform.position;  // 現在値を取ってくる
-			vPosition3.z = fHx;		// 変更したい値を現在値の後に変える
+			vPosition3.z = Mathf.Sin(tc/cspeed)*radius;		// 変更したい値を現在値の後に変える
 			transform.position = vPosition3;	// 現在値を代入する
 			
 			float angle=Mathf.Atan2(transform.position.z,transform.position.x)*180/Mathf.PI;
 			
-			float fAngle=-(angle+90);
 			Vector3 vEulerAngles = transform.eulerAngles;	// 現在値を取ってくる
-			vEulerAngles.y = fAngle;	// 変更したい値を現在値の後に変える
+			vEulerAngles.y = -(angle+90);	// 変更したい値を現在値の後に変える
 			transform.eulerAngles = vEulerAngles;	// 現在値を代入する
 		}
 		

@@ -30,9 +30,8 @@ public class Gravity_Reverse : MonoBehaviour {
 					
 					if(hit.collider.tag == "GravityReverseBtn"){
 						//位置変更
-						int fY=-18;	//画面内に移動
 						Vector3 vPosition = this.gameObject.transform.position;	// 現在値を取ってくる
-						vPosition.y = fY;
+						vPosition.y = -18;	//画面内に移動
 						this.gameObject.transform.position = vPosition;
 						//iTween
 						iTween.MoveTo(this.gameObject,iTween.Hash("y",-10,"time",0.5f,"easetype",iTween.EaseType.easeOutElastic));

@@ -100,9 +100,9 @@ public class CameraAngle_BallGenerator : MonoBehaviour {
 				if(t0.phase==TouchPhase.Ended){
 					if(Physics.Raycast(ray.origin, ray.direction, out hit, Mathf.Infinity)){	// rayがguvの上を通っているかを判定
 						if(hit.collider.tag == "Body"){
-							GameObject _stageEvent = (GameObject)Instantiate(ballPrefab);
-							_stageEvent.transform.parent = stage.transform;
-							_stageEvent.transform.position=hit.point;
+							GameObject ball = (GameObject)Instantiate(ballPrefab);
+							ball.transform.parent = stage.transform;
+							ball.transform.position=hit.point;
 							audio.Play();
 						}
 					}

@@ -93,10 +93,10 @@ public class CameraAngle_BallGenerator : MonoBehaviour {
 				break;
 			}
 			
-			float a=tBx-tEx;
-			float b=tBy-tEy;
+			float distX=tBx-tEx;
+			float distY=tBy-tEy;
 
-			if(a>=-50 && a<=50 && b>=-50 && b<=50){
+			if(distX>=-50 && distX<=50 && distY>=-50 && distY<=50){
 				if(t0.phase==TouchPhase.Ended){
 					if(Physics.Raycast(ray.origin, ray.direction, out hit, Mathf.Infinity)){	// rayがguvの上を通っているかを判定
 						if(hit.collider.tag == "Body"){

@@ -7,7 +7,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of ../shared/JOBS.md, through the scripts on the stand-in as the example's stage joins them.
+// What the toy does, through the scripts on the stand-in as the example's stage joins them.
 public class JobTests {
 	readonly Stage stage = new Stage();
 
@@ -46,7 +46,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J1_DragOrbitsTheCameraRoundTheStage() {
+	public void DragOrbitsTheCameraRoundTheStage() {
 		stage.Drag(new Vector2(400, 300), new Vector2(600, 100));
 		Vector3 p = stage.camera.transform.position;
 		Near(10 + 200 / 100f, p.y);
@@ -57,7 +57,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J2_TapOnTheBodyDropsABallWhereItHit() {
+	public void TapOnTheBodyDropsABallWhereItHit() {
 		stage.Tap("Body");
 		GameObject ball = Balls().Single();
 		Near(1, ball.transform.position.y);
@@ -66,7 +66,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J2_SwipesAndTapsOffTheBodyDropNothing() {
+	public void SwipesAndTapsOffTheBodyDropNothing() {
 		stage.Touch(new Vector2(360, 145), TouchPhase.Began);
 		stage.Touch(new Vector2(440, 145), TouchPhase.Ended);
 		stage.Tap("AlphaBtn");
@@ -76,7 +76,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J3_GravityButtonSwapsGravityAndColours() {
+	public void GravityButtonSwapsGravityAndColours() {
 		Gravity_Reverse gravity = GameObject.Find("GravityReverseBtn").GetComponent<Gravity_Reverse>();
 		Color yellow = new Color(1, 0.8196f, 0), blue = new Color(0, 0.46274f, 0.76862f), green = new Color(0.2549f, 0.79215f, 0.10588f), red = new Color(1, 0, 0);
 		string Colours() => string.Join(" ", BodyColour(), gravity.ballMaterial.color, gravity.partsMaterial.color, gravity.btnMaterial.color, stage.camera.backgroundColor);
@@ -95,7 +95,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J3_GravityKeepsAFadedBodyFaded() {
+	public void GravityKeepsAFadedBodyFaded() {
 		stage.Tap("AlphaBtn");
 		stage.Frames(50);
 		stage.Tap("GravityReverseBtn");
@@ -104,7 +104,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J4_AlphaButtonFadesTheBodyOutAndIn() {
+	public void AlphaButtonFadesTheBodyOutAndIn() {
 		stage.Touch(stage.screenPoints["AlphaBtn"], TouchPhase.Began);
 		Near(48, Part("AlphaBtn").position.y);
 		stage.Touch(stage.screenPoints["AlphaBtn"], TouchPhase.Ended);
@@ -118,7 +118,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J5_MenuButtonOpensTheHiddenMenu() {
+	public void MenuButtonOpensTheHiddenMenu() {
 		Assert.False(GameObject.Find("Menu").activeSelf);
 		stage.Click(30, 30);
 		Assert.False(GameObject.Find("MenuButton").activeSelf);
@@ -126,7 +126,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J6_MenuMutesOpensLinksClosesAndEnds() {
+	public void MenuMutesOpensLinksClosesAndEnds() {
 		int Muted() => Engine.scene.SelectMany(g => g.GetComponents<AudioSource>()).Count(a => a.mute);
 		stage.Click(30, 30);
 		Assert.Equal(new[] { "Sound Off", "and More", "Study Site", "End", "Close" }, GUI.labels);
@@ -149,7 +149,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J6_MenuSpeaksJapaneseOnAJapaneseSystem() {
+	public void MenuSpeaksJapaneseOnAJapaneseSystem() {
 		CultureInfo culture = CultureInfo.CurrentCulture;
 		CultureInfo.CurrentCulture = new CultureInfo("ja-JP");
 		try {
@@ -163,7 +163,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J7_FocusPausesOnAndroidOnly() {
+	public void FocusPausesOnAndroidOnly() {
 		Engine.Focus(false);
 		Near(0, Time.timeScale);
 		Engine.Focus(true);
@@ -174,7 +174,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J8_PadsPushOnlyBalls() {
+	public void PadsPushOnlyBalls() {
 		Physics.gravity = Vector3.zero;
 		string[] pads = { "JumpPad", "MovePad", "MovePad2", "TriggerPad" };
 		GameObject[] balls = pads.Select(pad => BallOn(pad)).ToArray();
@@ -188,7 +188,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J9_CatcherDestroysOnlyBalls() {
+	public void CatcherDestroysOnlyBalls() {
 		GameObject ball = BallOn("Catcher"), other = BallOn("Catcher", "Untagged");
 		stage.Frames(1);
 		Assert.DoesNotContain(ball, Engine.scene);
@@ -196,7 +196,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J10_ElevatorRisesAndGoesBack() {
+	public void ElevatorRisesAndGoesBack() {
 		Elevator elevator = GameObject.Find("Elevator").GetComponent<Elevator>();
 		float last = Part("Elevator").position.y;
 		stage.Frames(1);
@@ -210,7 +210,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J11_CylinderButtonSwitchesOnlyItsCylinder() {
+	public void CylinderButtonSwitchesOnlyItsCylinder() {
 		Press("CylinderBtn1", "Cylinder1");
 		float angle = Part("Cylinder1").eulerAngles.y;
 		stage.Frames(4);
@@ -223,7 +223,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J12_WheelSpinsAndMovesInAndOut() {
+	public void WheelSpinsAndMovesInAndOut() {
 		float angle = Part("Wheel").eulerAngles.y;
 		stage.Frames(2);
 		Near(angle + 2 * 3, Part("Wheel").eulerAngles.y);
@@ -231,13 +231,13 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J13_JumpPadGoesUpAndDown() => Toggles("JumpUpDownBtn", () => Part("JumpPad").position.y, 0.84f, -4.5f);
+	public void JumpPadGoesUpAndDown() => Toggles("JumpUpDownBtn", () => Part("JumpPad").position.y, 0.84f, -4.5f);
 
 	[Fact]
-	public void J14_PartsGoDownAndUp() => Toggles("PartsUpDownBtn", () => Part("Parts").position.y, -1, 4);
+	public void PartsGoDownAndUp() => Toggles("PartsUpDownBtn", () => Part("Parts").position.y, -1, 4);
 
 	[Fact]
-	public void J15_SliderPingPongsUntilTheNextTap() {
+	public void SliderPingPongsUntilTheNextTap() {
 		Press("SlideLoopBtn");
 		List<float> xs = new List<float>();
 		for (int i = 0; i < 130; i++) {
@@ -256,10 +256,10 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J16_PoolLidOpensAndCloses() => Toggles("PoolBtn", () => Part("PoolLid").eulerAngles.x, 0, 90);
+	public void PoolLidOpensAndCloses() => Toggles("PoolBtn", () => Part("PoolLid").eulerAngles.x, 0, 90);
 
 	[Fact]
-	public void J17_TwoFlapsTurnAndStretch() {
+	public void TwoFlapsTurnAndStretch() {
 		Press("PartsRotation2Btn");
 		stage.Frames(30);
 		Near(new Vector3(90, 90, 2), new Vector3(Part("Flap1").eulerAngles.x, Part("Flap2").eulerAngles.x, Part("Flap1").localScale.z));
@@ -271,11 +271,11 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J18_ThreeFlapsTurn() =>
+	public void ThreeFlapsTurn() =>
 		Toggles("PartsRotation123Btn", () => (Part("Flap3").eulerAngles.x + Part("Flap4").eulerAngles.x + Part("Flap5").eulerAngles.x) / 3, 90, 355);
 
 	[Fact]
-	public void J19_BackgroundHops() {
+	public void BackgroundHops() {
 		stage.Touch(stage.screenPoints["Bg"], TouchPhase.Began);
 		Near(-24, Part("Bg").position.y);
 		Near(10, Part("Bg").eulerAngles.x);
@@ -286,7 +286,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J20_WaveButtonCyclesTheWaves() {
+	public void WaveButtonCyclesTheWaves() {
 		float[] Track() {
 			float[] ys = new float[40];
 			for (int i = 0; i < ys.Length; i++) {
